@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Card : MonoBehaviour, IComparable
+{
+	[HideInInspector]
+	public int id;
+
+	public bool isCardUnlocked;
+
+	public string tooltipMessage = "this is a tooltip message";
+
+	int IComparable.CompareTo(object obj)
+	{
+		Card otherProduct = obj as Card;
+		// A null or non-Card argument compares as equal instead of throwing.
+		if (otherProduct != null)
+            return  this.id.CompareTo( otherProduct.id );
+		else
+			return 0;
+	}
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public static class DataManager
+{
+
+    static string cardImagesResourcePrefix = "Girls/";
+
+    public static void ResetDeviceDataIfFirstInstall()
+    {
+        int sorceryVersion = 2;
+
+        int pastVersion = PlayerPrefs.GetInt ("TalvibexVersion", -1);
+
+        // Any stored version other than sorceryVersion, including the -1 default on first install,
+        // resets unlock progress; raising sorceryVersion forces another reset.
+        if (pastVersion != sorceryVersion)
+        {
+            // reset progress
+            PlayerPrefs.SetInt ("lastUnlockedCardIndex", 0);
+
+            // overwrite version
+            PlayerPrefs.SetInt("TalvibexVersion", sorceryVersion);
+        }
+
+    }
+
+    public static string GetCardImagesResourcePrefix()
+    {
+        return cardImagesResourcePrefix;
+    }
+
+    public static int GetLastUnlockedCardIndex()
+    {
+        return PlayerPrefs.GetInt ("lastUnlockedCardIndex", 1);
+    }
+
+    public static void SetLastUnlockedCardIndex( int index )
+    {
+        PlayerPrefs.SetInt ("lastUnlockedCardIndex", index);
+        // Save writes to disk immediately, so progress survives a crash before quit.
+        PlayerPrefs.Save ();
+    }
+
+    public static int GetSelectedCard()
+    {
+        return PlayerPrefs.GetInt ("selectedCard", 1);
+    }
+
+    public static void SetSelectedCard( int index )
+    {
+        PlayerPrefs.SetInt ("selectedCard", index);
+        PlayerPrefs.Save ();
+    }
+}
