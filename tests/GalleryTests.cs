@@ -10,7 +10,7 @@ public class GalleryTests
     private TOKGameController gameController;
 
     /// <summary>
-    /// The example's scene over saved progress, after the engine's Start and one Update.
+    /// The example's scene over saved progress, after the engine's Start.
     /// </summary>
     private GalleryManager StartGallery(int version, int lastUnlockedCardIndex, bool paid = false, bool realAds = false)
     {
@@ -18,7 +18,6 @@ public class GalleryTests
         PlayerPrefs.SetInt("lastUnlockedCardIndex", lastUnlockedCardIndex);
         GalleryManager gallery = Program.BuildScene(paid, realAds, out gameController);
         gallery.gameObject.SendMessage("Start");
-        gallery.gameObject.SendMessage("Update");
         return gallery;
     }
 
