@@ -7,19 +7,19 @@ public static class DataManager
 
     public static void ResetDeviceDataIfFirstInstall()
     {
-        int sorceryVersion = 2;
+        int currentVersion = 2;
 
         int pastVersion = PlayerPrefs.GetInt ("TalvibexVersion", -1);
 
-        // Any stored version other than sorceryVersion, including the -1 default on first install,
-        // resets unlock progress; raising sorceryVersion forces another reset.
-        if (pastVersion != sorceryVersion)
+        // Any stored version other than currentVersion, including the -1 default on first install,
+        // resets unlock progress; raising currentVersion forces another reset.
+        if (pastVersion != currentVersion)
         {
             // reset progress
             PlayerPrefs.SetInt ("lastUnlockedCardIndex", 0);
 
             // overwrite version
-            PlayerPrefs.SetInt("TalvibexVersion", sorceryVersion);
+            PlayerPrefs.SetInt("TalvibexVersion", currentVersion);
         }
 
     }
