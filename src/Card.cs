@@ -13,10 +13,10 @@ public class Card : MonoBehaviour, IComparable
 
 	int IComparable.CompareTo(object obj)
 	{
-		Card otherProduct = obj as Card;
+		Card otherCard = obj as Card;
 		// A null or non-Card argument compares as equal instead of throwing.
-		if (otherProduct != null)
-            return  this.id.CompareTo( otherProduct.id );
+		if (otherCard != null)
+            return  this.id.CompareTo( otherCard.id );
 		else
 			return 0;
 	}
