@@ -28,16 +28,14 @@ public class GalleryManager : MonoBehaviour
         // unlocked card is built.
         for (int i = 1; i < lastCardIndex + 1; i++)
         {
-            Card cardEntry = CreateCard(i, true);
-            cards.Add(cardEntry);
+            cards.Add(CreateCard(i, true));
         }
 
         // Only the next locked card is shown. For example, lastCardIndex 3 with 10 cards gives ids
         // 1-3 unlocked and 4 locked.
         if (cards.Count < numberOfGirlCards)
         {
-            Card cardEntry = CreateCard(lastCardIndex + 1, false);
-            cards.Add(cardEntry);
+            cards.Add(CreateCard(lastCardIndex + 1, false));
         }
 
         cardDeck.LoadCards(cards);
